@@ -15,6 +15,12 @@ public class FuncsTests
     }
 
     [Fact]
+    public void GetCPUIDGivesThisMachinesProcessorIdInHex()
+    {
+        Assert.Matches("^[0-9A-F]+$", Funcs.getCPUID());
+    }
+
+    [Fact]
     public void LogWritesTheLineToConsole()
     {
         TextWriter old = Console.Out;

@@ -1,0 +1,84 @@
+// Stand-in for WMI on machines without it: only the members that Funcs.getCPUID calls. It answers
+// Win32_Processor queries from /proc/cpuinfo; any other class gives no objects.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace System.Management
+{
+    public class ManagementBaseObject
+    {
+        readonly Dictionary<string, object> properties = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+
+        public object this[string propertyName]
+        {
+            get { return properties[propertyName]; }
+            internal set { properties[propertyName] = value; }
+        }
+    }
+
+    public class ManagementObject : ManagementBaseObject
+    {
+    }
+
+    public class ManagementObjectSearcher
+    {
+        // The values that identify a processor: x86's, then ARM's.
+        static readonly string[] IdKeys = { "cpu family", "model", "stepping", "CPU implementer", "CPU variant", "CPU part", "CPU revision" };
+
+        readonly string className;
+
+        public ManagementObjectSearcher(string query)
+        {
+            string[] words = query.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+            int from = Array.FindIndex(words, w => w.Equals("From", StringComparison.OrdinalIgnoreCase));
+            className = from >= 0 && from + 1 < words.Length ? words[from + 1] : "";
+        }
+
+        public ManagementObject[] Get()
+        {
+            List<ManagementObject> found = new List<ManagementObject>();
+            if (!className.Equals("Win32_Processor", StringComparison.OrdinalIgnoreCase))
+            {
+                return found.ToArray();
+            }
+            Dictionary<string, string> entry = new Dictionary<string, string>();
+            foreach (string line in File.ReadAllLines("/proc/cpuinfo"))
+            {
+                int colon = line.IndexOf(':');
+                if (colon >= 0)
+                {
+                    entry[line.Substring(0, colon).Trim()] = line.Substring(colon + 1).Trim();
+                }
+                else if (line.Trim() == "")
+                {
+                    AddProcessor(entry, found);
+                    entry = new Dictionary<string, string>();
+                }
+            }
+            AddProcessor(entry, found);
+            return found.ToArray();
+        }
+
+        static void AddProcessor(Dictionary<string, string> entry, List<ManagementObject> found)
+        {
+            if (!entry.ContainsKey("processor"))
+            {
+                return;
+            }
+            StringBuilder id = new StringBuilder();
+            foreach (string key in IdKeys)
+            {
+                string value;
+                if (entry.TryGetValue(key, out value))
+                {
+                    id.Append(value.StartsWith("0x") ? Convert.ToInt64(value.Substring(2), 16).ToString("X") : long.Parse(value).ToString("X"));
+                }
+            }
+            ManagementObject processor = new ManagementObject();
+            processor["ProcessorID"] = id.ToString();
+            found.Add(processor);
+        }
+    }
+}
