@@ -73,7 +73,7 @@ namespace System.Management
                 string value;
                 if (entry.TryGetValue(key, out value))
                 {
-                    id.Append(value.StartsWith("0x") ? Convert.ToInt64(value.Substring(2), 16).ToString("X") : long.Parse(value).ToString("X"));
+                    id.Append(Convert.ToInt64(value, value.StartsWith("0x") ? 16 : 10).ToString("X"));
                 }
             }
             ManagementObject processor = new ManagementObject();
