@@ -1,6 +1,7 @@
 // Stand-in for WMI on machines without it: only the members that Funcs.getCPUID calls. It answers
 // Win32_Processor queries from /proc/cpuinfo; any other class gives no objects.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -22,7 +23,27 @@ namespace System.Management
     {
     }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectCollection : IEnumerable, IDisposable
+    {
+        readonly ManagementObject[] objects;
+
+        internal ManagementObjectCollection(ManagementObject[] objects)
+        {
+            this.objects = objects;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return objects.GetEnumerator();
+        }
+
+        // Holds nothing of WMI's: there is nothing to release.
+        public void Dispose()
+        {
+        }
+    }
+
+    public class ManagementObjectSearcher : IDisposable
     {
         // The values that identify a processor: x86's, then ARM's.
         static readonly string[] IdKeys = { "cpu family", "model", "stepping", "CPU implementer", "CPU variant", "CPU part", "CPU revision" };
@@ -36,12 +57,12 @@ namespace System.Management
             className = from >= 0 && from + 1 < words.Length ? words[from + 1] : "";
         }
 
-        public ManagementObject[] Get()
+        public ManagementObjectCollection Get()
         {
             List<ManagementObject> found = new List<ManagementObject>();
             if (!className.Equals("Win32_Processor", StringComparison.OrdinalIgnoreCase))
             {
-                return found.ToArray();
+                return new ManagementObjectCollection(found.ToArray());
             }
             Dictionary<string, string> entry = new Dictionary<string, string>();
             foreach (string line in File.ReadAllLines("/proc/cpuinfo"))
@@ -58,7 +79,12 @@ namespace System.Management
                 }
             }
             AddProcessor(entry, found);
-            return found.ToArray();
+            return new ManagementObjectCollection(found.ToArray());
+        }
+
+        // Holds nothing of WMI's: there is nothing to release.
+        public void Dispose()
+        {
         }
 
         static void AddProcessor(Dictionary<string, string> entry, List<ManagementObject> found)
