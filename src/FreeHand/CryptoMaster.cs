@@ -37,7 +37,7 @@ namespace FreeHand
             byte[] ivArray = UTF8Encoding.UTF8.GetBytes(iv);
             
             // Invalid Base64 throws FormatException here.
-            byte[] toEncryptArray = Convert.FromBase64String(toDecrypt);
+            byte[] toDecryptArray = Convert.FromBase64String(toDecrypt);
 
             RijndaelManaged rDel = new RijndaelManaged();
             rDel.Key = keyArray;
@@ -47,7 +47,7 @@ namespace FreeHand
 
 
             ICryptoTransform cTransform = rDel.CreateDecryptor();
-            byte[] resultArray = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
+            byte[] resultArray = cTransform.TransformFinalBlock(toDecryptArray, 0, toDecryptArray.Length);
 
             string OutPut = UTF8Encoding.UTF8.GetString(resultArray);
 
