@@ -58,16 +58,13 @@ namespace FreeHand
         {
             string retStr = "";
 
-            string fStr = oldStr;
             // Building the result by repeated concatenation is quadratic in the length of the
             // text.
-            for (int i = 0; i < fStr.Length; i++)
+            for (int i = 0; i < oldStr.Length; i++)
             {
-                int num = Convert.ToInt32(fStr[i]);
-                if (num != 0)
+                if (oldStr[i] != '\0')
                 {
-                    char c = (char)num;
-                    retStr += c.ToString();
+                    retStr += oldStr[i];
                 }
             }
             return retStr;
