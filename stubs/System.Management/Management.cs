@@ -19,15 +19,11 @@ namespace System.Management
         }
     }
 
-    public class ManagementObject : ManagementBaseObject
-    {
-    }
-
     public class ManagementObjectCollection : IEnumerable, IDisposable
     {
-        readonly ManagementObject[] objects;
+        readonly ManagementBaseObject[] objects;
 
-        internal ManagementObjectCollection(ManagementObject[] objects)
+        internal ManagementObjectCollection(ManagementBaseObject[] objects)
         {
             this.objects = objects;
         }
@@ -59,7 +55,7 @@ namespace System.Management
 
         public ManagementObjectCollection Get()
         {
-            List<ManagementObject> found = new List<ManagementObject>();
+            List<ManagementBaseObject> found = new List<ManagementBaseObject>();
             if (!className.Equals("Win32_Processor", StringComparison.OrdinalIgnoreCase))
             {
                 return new ManagementObjectCollection(found.ToArray());
@@ -87,7 +83,7 @@ namespace System.Management
         {
         }
 
-        static void AddProcessor(Dictionary<string, string> entry, List<ManagementObject> found)
+        static void AddProcessor(Dictionary<string, string> entry, List<ManagementBaseObject> found)
         {
             if (!entry.ContainsKey("processor"))
             {
@@ -102,7 +98,7 @@ namespace System.Management
                     id.Append(Convert.ToInt64(value, value.StartsWith("0x") ? 16 : 10).ToString("X"));
                 }
             }
-            ManagementObject processor = new ManagementObject();
+            ManagementBaseObject processor = new ManagementBaseObject();
             processor["ProcessorID"] = id.ToString();
             found.Add(processor);
         }
