@@ -72,11 +72,3 @@ namespace FreeHand
         }
     }
 }
-
-namespace System.Web
-{
-    class HttpUtility
-    {           
-
-    }
-}
